@@ -41,6 +41,10 @@ public class BCellMove : MonoBehaviour
         }
         
     }
+    private void MutekiOff()
+    {
+        Singleton<GameManager>.Instance.isMuteki = false;
+    }
     //移动控制
     private void Move()
     {
