@@ -91,6 +91,7 @@ public class PlayerTests
         Frames(1);
         Assert.Equal(-9, Game.PlayerHP);
         Assert.True(Game.isDeath);
+        Assert.Equal(0, Count("BossBullet(Clone)"));
     }
 
     [Fact]
