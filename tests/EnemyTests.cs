@@ -158,7 +158,9 @@ public class EnemyTests
         Assert.True(animator.GetBool("BossIsStand") && !animator.GetBool("BossIsAttack1"));
         Assert.Equal(0, Count("BossBullet(Clone)"));
         Put("TCell", 55, -8.5f);
-        Frames(32);
+        Frames(29);
+        Assert.Equal(0, Count("BossBullet(Clone)"));
+        Frames(1);
         Assert.InRange(At("Boss").x - 55, 20, 30);
         Assert.True(Game.BossIsAttack1 && !Game.BossIsStand);
         Assert.True(animator.GetBool("BossIsAttack1") && !animator.GetBool("BossIsStand"));
