@@ -29,10 +29,8 @@ public static class Scenes
         ui.RetryButton = ButtonOn("RetryButton", ui.PauseMenu);
         ui.ExitButton = ButtonOn("ExitButton", ui.PauseMenu);
         ui.GotoMain = ButtonOn("GotoMain", ui.PauseMenu);
-        ui.StartMenu = Panel("StartMenu", scene == "Demo");
-        ui.StartButton = ButtonOn("StartButton", ui.StartMenu);
-        ui.Begin = Panel("Begin", scene == "Begin");
-        ui.Go = ButtonOn("Go", ui.Begin);
+        (ui.StartMenu, ui.StartButton) = Page("StartMenu", "StartButton", scene == "Demo");
+        (ui.Begin, ui.Go) = Page("Begin", "Go", scene == "Begin");
         ui.BossHP = new GameObject("BossHP").AddComponent<Slider>();
         ui.BossHP.gameObject.SetActive(false);
         ui.FinalHP = new GameObject("FinalHP").AddComponent<Slider>();
@@ -41,16 +39,11 @@ public static class Scenes
     static void Story()
     {
         StoryManager story = new GameObject("StoryManager").AddComponent<StoryManager>();
-        story.a1 = Panel("a1", true);
-        story.y1 = ButtonOn("y1", story.a1);
-        story.a2 = Panel("a2", false);
-        story.y2 = ButtonOn("y2", story.a2);
-        story.a3 = Panel("a3", false);
-        story.y3 = ButtonOn("y3", story.a3);
-        story.a4 = Panel("a4", false);
-        story.y4 = ButtonOn("y4", story.a4);
-        story.a5 = Panel("a5", false);
-        story.y5 = ButtonOn("y5", story.a5);
+        (story.a1, story.y1) = Page("a1", "y1", true);
+        (story.a2, story.y2) = Page("a2", "y2", false);
+        (story.a3, story.y3) = Page("a3", "y3", false);
+        (story.a4, story.y4) = Page("a4", "y4", false);
+        (story.a5, story.y5) = Page("a5", "y5", false);
     }
 
     static void Level1()
@@ -81,14 +74,10 @@ public static class Scenes
         GameObject player = Box("Player", "Player", 0, 0, 1, 1);
         player.AddComponent<Rigidbody2D>().gravityScale = 0;
         Maze maze = player.AddComponent<Maze>();
-        maze.Recall1 = Panel("Recall1", false);
-        maze.quit1 = ButtonOn("quit1", maze.Recall1);
-        maze.Recall2 = Panel("Recall2", false);
-        maze.quit2 = ButtonOn("quit2", maze.Recall2);
-        maze.Recall3 = Panel("Recall3", false);
-        maze.quit3 = ButtonOn("quit3", maze.Recall3);
-        maze.Recall4 = Panel("Recall4", false);
-        maze.quit4 = ButtonOn("quit4", maze.Recall4);
+        (maze.Recall1, maze.quit1) = Page("Recall1", "quit1", false);
+        (maze.Recall2, maze.quit2) = Page("Recall2", "quit2", false);
+        (maze.Recall3, maze.quit3) = Page("Recall3", "quit3", false);
+        (maze.Recall4, maze.quit4) = Page("Recall4", "quit4", false);
         Box("Item1", "Item1", 5, 0, 1, 1, true);
         Box("Item2", "Item2", 0, 5, 1, 1, true);
         Box("Item3", "Item3", -5, 0, 1, 1, true);
@@ -116,8 +105,7 @@ public static class Scenes
         Box("Ladder", "Ladder", -30, -60, 1, 12, true);
         Box("Shooter", "Enemy", -20, -65.5f, 1, 1, true).AddComponent<EnemyShoot>().bullet = Bullet<EnemyBullet>("EnemyBullet");
         Box("Background", "Background", -5, -40, 170, 80, true);
-        GameObject bar = new GameObject("Cooldown");
-        bar.AddComponent<Cooldown>().CoolDown = bar.AddComponent<Image>();
+        CooldownBar();
         Follow(player);
     }
 
@@ -142,8 +130,7 @@ public static class Scenes
         shoot.Boss = boss.transform;
         boss.AddComponent<BossSummon>().summon = Template("Finish", "Finish", 1, 4, true);
         boss.AddComponent<BossAnimator>();
-        GameObject bar = new GameObject("Cooldown");
-        bar.AddComponent<Cooldown>().CoolDown = bar.AddComponent<Image>();
+        CooldownBar();
         Box("Background", "Background", 60, 0, 140, 60, true);
         Follow(player);
     }
@@ -157,18 +144,10 @@ public static class Scenes
         Ground(-10, -9.5f, 40);
         Boss1 final = Box("Boss1", "Boss", 0, 3, 4, 24).AddComponent<Boss1>();
         final.player = player;
-        final.roll = Template<RollMove>("Boss1Roll");
-        final.throwa = Template<ThrowMove>("Boss1Throw");
-        final.throwa.AddComponent<Throw>();
-        final.shootWarning = Template<Shooooo>("Boss1Warning");
-        final.shoot = Template<Shoots>("Boss1Laser");
+        (final.roll, final.throwa, final.shootWarning, final.shoot) = Attacks<Shooooo>("Boss1");
         Boss boss = Box("Boss", "Boss", 2, 3, 4, 24).AddComponent<Boss>();
         boss.player = player;
-        boss.roll = Template<RollMove>("BossRoll");
-        boss.throwa = Template<ThrowMove>("BossThrow");
-        boss.throwa.AddComponent<Throw>();
-        boss.shootWarning = Template<Warnings>("BossWarning");
-        boss.shoot = Template<Shoots>("BossLaser");
+        (boss.roll, boss.throwa, boss.shootWarning, boss.shoot) = Attacks<Warnings>("Boss");
         GameObject bar = new GameObject("ShieldCooldown");
         bar.AddComponent<ShieldCooldown>().CoolDown = bar.AddComponent<Image>();
         Follow(player);
@@ -201,6 +180,14 @@ public static class Scenes
         GameObject o = Template(name, "Untagged", 0, 0, false);
         o.AddComponent<T>();
         return o;
+    }
+
+    /// <summary>A boss's roll, throw, warning and laser templates, named after the boss.</summary>
+    static (GameObject, GameObject, GameObject, GameObject) Attacks<TWarning>(string boss) where TWarning : MonoBehaviour
+    {
+        GameObject throwa = Template<ThrowMove>(boss + "Throw");
+        throwa.AddComponent<Throw>();
+        return (Template<RollMove>(boss + "Roll"), throwa, Template<TWarning>(boss + "Warning"), Template<Shoots>(boss + "Laser"));
     }
 
     static GameObject Player(string name, float x, float y)
@@ -244,6 +231,12 @@ public static class Scenes
         return o;
     }
 
+    static void CooldownBar()
+    {
+        GameObject bar = new GameObject("Cooldown");
+        bar.AddComponent<Cooldown>().CoolDown = bar.AddComponent<Image>();
+    }
+
     static void Ground(float x, float y, float width) =>
         Box("Ground", "Platform", x, y, width, 1).AddComponent<Platform>();
 
@@ -258,6 +251,13 @@ public static class Scenes
         Image image = new GameObject(name).AddComponent<Image>();
         image.gameObject.SetActive(shown);
         return image;
+    }
+
+    /// <summary>An image with a button under it.</summary>
+    static (Image, Button) Page(string image, string button, bool shown)
+    {
+        Image page = Panel(image, shown);
+        return (page, ButtonOn(button, page));
     }
 
     /// <summary>A button under its image, so it cannot be clicked while the image is hidden.</summary>
