@@ -68,7 +68,7 @@ namespace UnityEngine
                 if (b.gameObject.activeInHierarchy) yield return b;
         }
 
-        internal static IEnumerable<GameObject> Live() => objects.Where(o => o.activeInHierarchy).ToList();
+        internal static List<GameObject> Live() => objects.Where(o => o.activeInHierarchy).ToList();
 
         /// <summary>Calls a method by name at any access level; false when the behaviour has none.</summary>
         internal static bool Call(MonoBehaviour b, string name, params object[] args)
@@ -120,9 +120,9 @@ namespace UnityEngine
             o.transform.children.ToList().ForEach(child => Kill(child.gameObject));
             foreach (MonoBehaviour b in o.components.OfType<MonoBehaviour>().Where(b => b.awoken)) Call(b, "OnDestroy");
             objects.Remove(o);
-            behaviours.RemoveAll(b => b.gameObject == o);
-            pending.RemoveAll(p => p.owner.gameObject == o);
-            contacts.RemoveWhere(c => c.Item1.gameObject == o || c.Item2.gameObject == o);
+            behaviours.RemoveAll(b => ReferenceEquals(b.gameObject, o));
+            pending.RemoveAll(p => ReferenceEquals(p.owner.gameObject, o));
+            contacts.RemoveWhere(c => ReferenceEquals(c.Item1.gameObject, o) || ReferenceEquals(c.Item2.gameObject, o));
         }
 
         internal static GameObject Clone(GameObject original, Vector3 position, Quaternion rotation)
@@ -145,7 +145,7 @@ namespace UnityEngine
         /// <summary>Moves the bodies, then sends enter and exit messages for boxes that meet and part.</summary>
         static void Step(float dt)
         {
-            List<GameObject> live = Live().ToList();
+            List<GameObject> live = Live();
             foreach (Rigidbody2D body in live.Select(o => o.GetComponent<Rigidbody2D>()).Where(b => b != null))
             {
                 Vector2 v = body.velocity;
