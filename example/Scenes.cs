@@ -175,19 +175,22 @@ public static class Scenes
         return o;
     }
 
-    static GameObject Template<T>(string name) where T : MonoBehaviour
+    /// <summary>A prefab with script T and, when w is not 0, a trigger box of w × h.</summary>
+    static GameObject Template<T>(string name, string tag = "Untagged", float w = 0, float h = 0) where T : MonoBehaviour
     {
-        GameObject o = Template(name, "Untagged", 0, 0, false);
+        GameObject o = Template(name, tag, w, h, true);
         o.AddComponent<T>();
         return o;
     }
 
-    /// <summary>A boss's roll, throw, warning and laser templates, named after the boss.</summary>
+    /// <summary>A boss's roll, throw, warning and laser templates, named after the boss. All but
+    /// the warning harm the player as EnemyBullet triggers; the laser is a lane-wide beam.</summary>
     static (GameObject, GameObject, GameObject, GameObject) Attacks<TWarning>(string boss) where TWarning : MonoBehaviour
     {
-        GameObject throwa = Template<ThrowMove>(boss + "Throw");
+        GameObject throwa = Template<ThrowMove>(boss + "Throw", "EnemyBullet", 1, 1);
         throwa.AddComponent<Throw>();
-        return (Template<RollMove>(boss + "Roll"), throwa, Template<TWarning>(boss + "Warning"), Template<Shoots>(boss + "Laser"));
+        return (Template<RollMove>(boss + "Roll", "EnemyBullet", 1, 1), throwa, Template<TWarning>(boss + "Warning"),
+            Template<Shoots>(boss + "Laser", "EnemyBullet", 20, 1));
     }
 
     static GameObject Player(string name, float x, float y)

@@ -209,6 +209,14 @@ public class EnemyTests
         Frames(10);
         Assert.Equal(distance - 3, Vector3.Distance(thrown.transform.position, At("TCell")), 3);
         Assert.True(At("Boss1").x < -2);
+        Frames(62);
+        Assert.True(Game.isDeath);
+        Get("TCell").SendMessage("Rebirth");
+        Frames(1, KeyCode.K);
+        Spawn(Get("Boss1").GetComponent<Boss1>().throwa, new Vector3(-16, -6, 0));
+        Frames(10);
+        Assert.False(Game.isDeath);
+        Assert.Equal(1, Game.PlayerHP);
         Frames(120);
         Assert.True(thrown == null && roll == null);
     }
