@@ -16,6 +16,7 @@ public class BossBullet : MonoBehaviour
     float VerticalSpeed;
     //垂直相关
     float VerticalSpeedBegin;
+    private float HorizontalDistance;
     private float TotalTime;
     private float RiseTime;
     private float time = 0;
@@ -23,11 +24,10 @@ public class BossBullet : MonoBehaviour
     {
         target = GameObject.FindGameObjectWithTag("Player");
         HorizontalSpeed = 10f;
-        // Shared through GameManager, so each new bullet overwrites the value and any older
-        // bullet's Update gate reads the newest one.
-        Singleton<GameManager>.Instance.HorizontalDistance = Mathf.Abs(target.transform.position.x - this.transform.position.x) - 4f;
+        // Each bullet keeps its own gap, measured once at spawn, for its flight and its Update gate.
+        HorizontalDistance = Mathf.Abs(target.transform.position.x - this.transform.position.x) - 4f;
         //此处相关参数的求解，百度搜索斜抛运动
-        TotalTime = Singleton<GameManager>.Instance.HorizontalDistance / HorizontalSpeed;
+        TotalTime = HorizontalDistance / HorizontalSpeed;
         // Symmetric arc: the bullet rises for half the flight time. For example, a 24 unit gap
         // gives 20 / 10 = 2 s of flight, so 1 s of rise and a starting upward speed of 9.8.
         RiseTime = TotalTime / 2f;
@@ -37,7 +37,7 @@ public class BossBullet : MonoBehaviour
     void Update()
     {
         // If the gap is more than 30 units, the bullet never moves.
-        if (Singleton<GameManager>.Instance.HorizontalDistance <= 30f)
+        if (HorizontalDistance <= 30f)
         {
             //实时更新垂直速度
             time += Time.deltaTime;

@@ -4,6 +4,7 @@ public class BossSummon : MonoBehaviour
 {
 
     public GameObject summon;
+    private bool CanSummon = true;
 
 
     // Start is called before the first frame update
@@ -23,10 +24,11 @@ public class BossSummon : MonoBehaviour
 
     void Summon()
     {
-        // Runs every frame once HP is 0 until the delayed destroy fires, so several drops can
-        // spawn in those 0.05 s.
-        if (GameManager.Instance.BossHP <= 0)
+        // Runs every frame once HP is 0 until the delayed destroy fires; CanSummon keeps it to
+        // one drop in those 0.05 s.
+        if (GameManager.Instance.BossHP <= 0 && CanSummon)
         {
+            CanSummon = false;
             Instantiate(summon, new Vector2(90.4f, -8.5f), Quaternion.Euler(transform.eulerAngles));
             Invoke("destroy", 0.05f);
         }

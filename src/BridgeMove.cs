@@ -44,6 +44,9 @@ public class BridgeMove : MonoBehaviour
     private void OnCollisionExit2D(Collision2D collision)
     {
         //執行出去該物件的子集
-        transform.DetachChildren();
+        if (collision.transform.parent == transform)
+        {
+            collision.transform.parent = null;
+        }
     }
 }

@@ -24,6 +24,7 @@ public class EnemySummon : MonoBehaviour
         // 32 HP at 4 per bullet means 8 hits.
         Life = 32;
         x0=transform.position.x;
+        CanSummon = true;
     }
 
     // Update is called once per frame
@@ -61,9 +62,11 @@ public class EnemySummon : MonoBehaviour
 
     void Summon()
     {
-        // Checked every frame, so drops repeat until the delayed destroy after 0.06 s.
-        if (Life <= 0)
+        // Checked every frame; CanSummon keeps it to one drop before the delayed destroy after
+        // 0.06 s.
+        if (Life <= 0 && CanSummon)
         {
+            CanSummon = false;
             // Spawns one unit to the left of the enemy.
             Instantiate(summon, new Vector2(transform.position.x-1, transform.position.y), Quaternion.Euler(transform.eulerAngles));
             Invoke("destroy", 0.06f);

@@ -139,6 +139,7 @@ public class EnemyTests
             Frames(20);
             Assert.Equal(shot < 8, Get("Summoner") != null);
         }
+        Assert.Equal(1, Count("Key3(Clone)"));
         GameObject key = Get("Key3(Clone)");
         Put("BCell", key.transform.position.x, -64);
         Frames(1);
@@ -168,6 +169,10 @@ public class EnemyTests
         float x = lob.position.x;
         Frames(2);
         Assert.Equal(x - 1, lob.position.x, 3);
+        Put("TCell", At("Boss").x - 60, -8.5f);
+        Spawn(Get("Boss").GetComponent<BossShoot>().bullet, At("Boss") + new Vector3(0, 10, 0));
+        Frames(2);
+        Assert.Equal(x - 2, lob.position.x, 3);
         Put("TCell", At("Boss").x - 5, -8.5f);
         Frames(1, KeyCode.J);
         Frames(15);
@@ -176,6 +181,7 @@ public class EnemyTests
         Frames(3);
         Assert.Null(Get("Boss"));
         Assert.Equal(new Vector3(90.4f, -8.5f, 0), At("Finish(Clone)"));
+        Assert.Equal(1, Count("Finish(Clone)"));
     }
 
     [Fact]

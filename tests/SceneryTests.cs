@@ -32,6 +32,11 @@ public class SceneryTests
         Put("XCell", At("Bridge").x + 1, 6.25f);
         Frames(1);
         Assert.Equal(Get("Bridge").transform, Get("XCell").transform.parent);
+        Put("Enemy", At("Bridge").x - 1.5f, 4.75f);
+        Frames(1);
+        Put("Enemy", 20, 0);
+        Frames(1);
+        Assert.Null(Get("Enemy").transform.parent);
         for (int i = 0; i < 20; i++)
         {
             Frames(1);
