@@ -229,6 +229,7 @@ public class BCellMove : MonoBehaviour
         {
             Singleton<GameManager>.Instance.isOnGround = true;
             Singleton<GameManager>.Instance.JumpOK = true;
+            cnt = 0;
             CanUp = false;
             rig.gravityScale = 1;
         }

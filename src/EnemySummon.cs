@@ -51,9 +51,9 @@ public class EnemySummon : MonoBehaviour
     {
         transform.eulerAngles = new Vector3(0, NowAngle, 0);
         transform.Translate(Vector2.right * MoveSpeed * Time.deltaTime);
-        // Turns when 2 units from the spawn x; the turn can fire again next frame if still past
-        // the bound.
-        if (transform.position.x <= x0 - 2 || transform.position.x >= x0 + 2)
+        // Turns when 2 units from the spawn x and still heading out (NowAngle 0 moves left), so a
+        // turn does not fire again while it walks back past the bound.
+        if ((transform.position.x <= x0 - 2 && NowAngle % 360 == 0) || (transform.position.x >= x0 + 2 && NowAngle % 360 != 0))
         {
             // NowAngle keeps growing by 180; only its value modulo 360 matters for facing.
             NowAngle += 180;

@@ -77,8 +77,8 @@ public class TCellMove : MonoBehaviour
     }
 
     /// <summary>
-    /// cnt counts presses since the last Platform contact; after the second press JumpOK is
-    /// cleared, giving at most two jumps in the air.
+    /// cnt counts presses since the last Platform contact or ladder exit; after the second press
+    /// JumpOK is cleared, giving at most two jumps in the air.
     /// </summary>
     private void Jump()
     {
@@ -127,7 +127,7 @@ public class TCellMove : MonoBehaviour
     }
 
     /// <summary>
-    /// Landing on a Platform is the only place cnt resets, which restores the double jump.
+    /// Landing on a Platform resets cnt, as leaving a ladder does, which restores the double jump.
     /// </summary>
     private void OnCollisionEnter2D(Collision2D collision)
     {
@@ -212,6 +212,7 @@ public class TCellMove : MonoBehaviour
         {
             GameManager.Instance.isOnGround = true;
             GameManager.Instance.JumpOK = true;
+            cnt = 0;
             CanUp = false;
             rig.gravityScale = 1;
         }

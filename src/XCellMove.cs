@@ -76,8 +76,8 @@ public class XCellMove : MonoBehaviour
     }
 
     /// <summary>
-    /// cnt counts jump presses since the last Platform landing; after two, JumpOK is cleared until
-    /// the next landing.
+    /// cnt counts jump presses since the last Platform landing or ladder exit; after two, JumpOK is
+    /// cleared until the next of those.
     /// </summary>
     private void Jump()
     {
@@ -126,7 +126,7 @@ public class XCellMove : MonoBehaviour
     }
 
     /// <summary>
-    /// Only a Platform landing resets cnt and restores jumping.
+    /// A Platform landing resets cnt and restores jumping, as leaving a ladder does.
     /// </summary>
     private void OnCollisionEnter2D(Collision2D collision)
     {
@@ -207,6 +207,7 @@ public class XCellMove : MonoBehaviour
         {
             GameManager.Instance.isOnGround = true;
             GameManager.Instance.JumpOK = true;
+            cnt = 0;
             CanUp = false;
             rig.gravityScale = 1;
         }
