@@ -36,8 +36,6 @@ public class GameManager : Singleton<GameManager>
     public bool BossIsAttack1;
     public bool BossIsAttack2;
 
-    public float HorizontalDistance;
-
     public bool isCheck1, isCheck2;
 
 
